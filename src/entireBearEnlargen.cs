@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty behaviour.
+/// </summary>
+public class entireBearEnlargen : MonoBehaviour {
+    void Start() {
+
+    }
+    void FixedUpdate() {
+
+    }
+}
