@@ -150,10 +150,9 @@ public class polarBear : MonoBehaviour
                 redOver = true;
             }
 
-            // Three ways to die: 235.5 seconds after the clock starts, hitbox damage of 5 or more,
-            // or the oil tint reaching red 0. The level 5 and 6 term can never be false, so it
-            // does not exempt any level.
-            if ((((currentLevelTime + 235.5f) < Time.timeSinceLevelLoad) == true) && recordLevelBeginTime == false && !(levelController.thisLevel == 5 && levelController.thisLevel == 6) || hitBox.GetComponent<hitBoxScript>().damage >= 5f || spriteRenderer.color.r <= 0f)
+            // Three ways to die: 235.5 seconds after the clock starts (not on levels 5 and 6),
+            // hitbox damage of 5 or more, or the oil tint reaching red 0.
+            if ((((currentLevelTime + 235.5f) < Time.timeSinceLevelLoad) == true) && recordLevelBeginTime == false && !(levelController.thisLevel == 5 || levelController.thisLevel == 6) || hitBox.GetComponent<hitBoxScript>().damage >= 5f || spriteRenderer.color.r <= 0f)
             {
                 // redOver keeps this from firing before the clock is recorded; freeze makes it
                 // fire once.
@@ -445,10 +444,12 @@ public class polarBear : MonoBehaviour
         if (col.gameObject.tag == "Den" && belly >= 6 && levelController.thisLevel != 5 && recordTimeForBlackOut + 8 < Time.time)
         {
             canBlackOut = true;
+            atDen = true;
         }
         if (col.gameObject.tag == "Den" && belly >= 1 && levelController.thisLevel == 5 && recordTimeForBlackOut + 8 < Time.time)
         {
             canBlackOut = true;
+            atDen = true;
         }
 
         if (col.gameObject.tag == "Water")
