@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -20,6 +22,10 @@ static class Build {
     public static void Fresh() {
         PlayerLoop.Reset();
         File.Delete(saveFile);
+        levelController.thisLevel = 0;
+        openingCamMovement.canBeginGame = openingCamMovement.cueCredits = creditsScript.cueNewscast = false;
+        polarBear.destroyIt = polarBear.screenWipe = polarBear.inFrontOfHouse = false;
+        modelPolarBear.turnCamera = polarBearNarrationsLevel6.recordingOver = hitBoxScript.attackedByBear = false;
     }
 
     public static GameObject Object(string name, string tag = "Untagged", GameObject parent = null) {
@@ -30,6 +36,66 @@ static class Build {
 
     public static T Add<T>(string name, string tag = "Untagged") where T : Component, new() {
         return Object(name, tag).AddComponent<T>();
+    }
+
+    /// <summary>Adds T to g with its sounds as clips of 2 s named after their fields, its art blank and its AudioSource on g.</summary>
+    public static T Wired<T>(GameObject g) where T : Component, new() {
+        T component = g.AddComponent<T>();
+        foreach (FieldInfo field in typeof(T).GetFields()) {
+            if (field.FieldType == typeof(AudioClip)) {
+                field.SetValue(component, Clip(2, field.Name));
+            } else if (field.FieldType == typeof(Sprite)) {
+                field.SetValue(component, new Sprite());
+            } else if (field.FieldType == typeof(AudioSource)) {
+                field.SetValue(component, g.GetComponent<AudioSource>() ?? g.AddComponent<AudioSource>());
+            }
+        }
+        return component;
+    }
+
+    public static string[] Played(AudioSource source) {
+        return source.playedClips.Select(c => c.name).ToArray();
+    }
+
+    /// <summary>The scene's save and the level's controller.</summary>
+    public static void Level(float level) {
+        Save(level);
+        Add<levelController>("Level Controller").levelNumber = level;
+    }
+
+    /// <summary>The bear with its black-out and hit box, under parent when given.</summary>
+    public static polarBear Body(GameObject parent = null) {
+        GameObject body = Object("PolarBearBody", "Player", parent);
+        body.AddComponent<SpriteRenderer>();
+        body.AddComponent<Animator>();
+        polarBear bear = body.AddComponent<polarBear>();
+        bear.blackOut = Object("Black Out", "Untagged", parent);
+        bear.blackOut.AddComponent<SpriteRenderer>();
+        bear.hitBox = Object("DamageHitbox", "Untagged", parent);
+        bear.hitBox.AddComponent<hitBoxScript>().polarBearBody = body;
+        return bear;
+    }
+
+    public static polarBear Bear(float level) {
+        Level(level);
+        return Body();
+    }
+
+    /// <summary>Starts the scene and lets play begin, as the opening camera does once at the TV.</summary>
+    public static void Begin() {
+        PlayerLoop.Step();
+        openingCamMovement.canBeginGame = true;
+    }
+
+    public static void Trigger(Component receiver, string message, GameObject other) {
+        receiver.gameObject.SendMessage(message, other.GetComponent<Collider2D>() ?? other.AddComponent<BoxCollider2D>());
+    }
+
+    /// <summary>What the save file holds now.</summary>
+    public static GameSave OnDisk() {
+        GameSave read = new GameSave();
+        read.Load();
+        return read;
     }
 
     public static AudioClip Clip(float seconds, string name = "clip") {
