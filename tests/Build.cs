@@ -81,6 +81,20 @@ static class Build {
         return Body();
     }
 
+    /// <summary>The level's camera with the opening camera's screens, logo and game plane.</summary>
+    public static openingCamMovement OpeningCamera(Quaternion rotation) {
+        GameObject camera = Object("Main Camera", "MainCamera");
+        camera.transform.rotation = rotation;
+        openingCamMovement opening = camera.AddComponent<openingCamMovement>();
+        opening.LRNLogo = Object("Logo");
+        opening.staticPlane = Object("Static");
+        opening.staticPlane.SetActive(false);
+        opening.polarBearRender = Object("Game Plane");
+        opening.polarBearRender.SetActive(false);
+        opening.originalTVScreen = Object("TV Screen");
+        return opening;
+    }
+
     /// <summary>Starts the scene and lets play begin, as the opening camera does once at the TV.</summary>
     public static void Begin() {
         PlayerLoop.Step();

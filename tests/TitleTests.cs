@@ -4,19 +4,9 @@ using UnityEngine.UI;
 using Xunit;
 
 public class TitleTests {
-    /// <summary>The level's camera with the opening camera's screens, logo and game plane.</summary>
     static openingCamMovement Camera(float level, Quaternion rotation) {
         Build.Level(level);
-        GameObject camera = Build.Object("Main Camera", "MainCamera");
-        camera.transform.rotation = rotation;
-        openingCamMovement opening = camera.AddComponent<openingCamMovement>();
-        opening.LRNLogo = Build.Object("Logo");
-        opening.staticPlane = Build.Object("Static");
-        opening.staticPlane.SetActive(false);
-        opening.polarBearRender = Build.Object("Game Plane");
-        opening.polarBearRender.SetActive(false);
-        opening.originalTVScreen = Build.Object("TV Screen");
-        return opening;
+        return Build.OpeningCamera(rotation);
     }
 
     static cameraTitleScreenMovements TitleScreen(float savedLevel, out UITitlesFade title) {
