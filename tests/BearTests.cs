@@ -44,14 +44,9 @@ public class BearTests {
     public void SealsCubsAndTrashFeedTheBearWhichGrowsWithItsBelly() {
         Build.Fresh();
         polarBear bear = Build.Bear(4);
-        GameObject parent = Build.Object("Parent", "parentBear");
-        parent.AddComponent<Animator>();
-        parentPolarBear parentBear = parent.AddComponent<parentPolarBear>();
-        parentBear.hitBox = bear.hitBox;
-        parentBear.polarBear = bear.gameObject;
-        parentBear.scars = Build.Object("Scars");
+        parentPolarBear parentBear = Build.Parent(bear);
         GameObject cub = Build.Object("Cub", "Cub");
-        cub.AddComponent<polarBearSub>().parent = parent;
+        cub.AddComponent<polarBearSub>().parent = parentBear.gameObject;
         trash bin = Build.Wired<trash>(Build.Object("Trash", "Trash"));
         bin.spriteRenderer = bin.gameObject.AddComponent<SpriteRenderer>();
         GameObject seal = Build.Object("Seal", "Seal");

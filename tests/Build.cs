@@ -81,6 +81,17 @@ static class Build {
         return Body();
     }
 
+    /// <summary>A parent bear guarding its cubs from the bear.</summary>
+    public static parentPolarBear Parent(polarBear bear) {
+        GameObject parent = Object("Parent", "parentBear");
+        parent.AddComponent<Animator>();
+        parentPolarBear behaviour = parent.AddComponent<parentPolarBear>();
+        behaviour.hitBox = bear.hitBox;
+        behaviour.polarBear = bear.gameObject;
+        behaviour.scars = Object("Scars");
+        return behaviour;
+    }
+
     /// <summary>The level's camera with the opening camera's screens, logo and game plane.</summary>
     public static openingCamMovement OpeningCamera(Quaternion rotation) {
         GameObject camera = Object("Main Camera", "MainCamera");

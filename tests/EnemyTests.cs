@@ -12,16 +12,6 @@ public class EnemyTests {
         return behaviour;
     }
 
-    static parentPolarBear Parent(polarBear bear) {
-        GameObject parent = Build.Object("Parent", "parentBear");
-        parent.AddComponent<Animator>();
-        parentPolarBear behaviour = parent.AddComponent<parentPolarBear>();
-        behaviour.hitBox = bear.hitBox;
-        behaviour.polarBear = bear.gameObject;
-        behaviour.scars = Build.Object("Scars");
-        return behaviour;
-    }
-
     [Fact]
     public void WolfChasesShakesAndLungesItsHitCountsAndItWalksHome() {
         Build.Fresh();
@@ -60,7 +50,7 @@ public class EnemyTests {
         polarBear bear = Build.Bear(4);
         hitBoxScript hitBox = bear.hitBox.GetComponent<hitBoxScript>();
         wolfBehaviour wolf = Wolf(bear, new Vector3(3, 0, 0));
-        parentPolarBear parent = Parent(bear);
+        parentPolarBear parent = Build.Parent(bear);
         bearDamageAndDeath injuries = Build.Wired<bearDamageAndDeath>(Build.Object("Injuries"));
         injuries.injurySprite = injuries.gameObject.AddComponent<SpriteRenderer>();
         injuries.hitBox = bear.hitBox;
@@ -103,7 +93,7 @@ public class EnemyTests {
         Build.Fresh();
         polarBear bear = Build.Bear(4);
         polarBearParentTerritory area = Build.Add<polarBearParentTerritory>("Parent Area");
-        parentPolarBear parent = Parent(bear);
+        parentPolarBear parent = Build.Parent(bear);
         parent.transform.position = new Vector3(0, 10, 0);
         area.parentBear = parent.gameObject;
         Build.Begin();
