@@ -45,11 +45,11 @@ public class blackFade : MonoBehaviour {
         }
         // Level 6 never advances this way; its ending is handled by the credits.
         if(levelController.thisLevel != 6) {
-            if(newscastPlane.GetComponent<newscastPlane>().levelFadeOut) {
+            if(levelFadeOut || newscastPlane.GetComponent<newscastPlane>().levelFadeOut) {
                 // At +0.006 per step, the fade from 0 to 1 takes about 167 steps.
                 tempColor.a += .006f;
             }
-            if(newscastPlane.GetComponent<newscastPlane>().levelFadeOut && tempColor.a >= 1f) {
+            if((levelFadeOut || newscastPlane.GetComponent<newscastPlane>().levelFadeOut) && tempColor.a >= 1f) {
                 // The next scene is always thisLevel plus 1. A level number outside 1 to 5 loads
                 // nothing.
                 if(levelController.thisLevel == 1) {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps the renderer's main texture as a MovieTexture.
+/// Keeps the renderer's main texture as a MovieTexture and plays it.
 /// </summary>
 public class staticScript : MonoBehaviour
 {
@@ -11,6 +11,7 @@ public class staticScript : MonoBehaviour
     {
         // The cast throws unless the material's main texture is a MovieTexture.
         movie = (MovieTexture)GetComponent<Renderer>().material.mainTexture;
+        movie.Play();
     }
 
     void FixedUpdate()

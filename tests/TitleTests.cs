@@ -76,7 +76,8 @@ public class TitleTests {
         screen.AddComponent<Renderer>().material.mainTexture = movie;
         screen.AddComponent<newscast1Script>();
         staticScript noise = opening.staticPlane.AddComponent<staticScript>();
-        opening.staticPlane.AddComponent<Renderer>().material.mainTexture = movie;
+        MovieTexture staticMovie = new MovieTexture();
+        opening.staticPlane.AddComponent<Renderer>().material.mainTexture = staticMovie;
         UIAppear ui = Build.Add<UIAppear>("Energy UI");
         ui.transform.localScale = new Vector3(2, 2, 1);
         Light light = Build.Object("Spotlight").AddComponent<Light>();
@@ -84,15 +85,17 @@ public class TitleTests {
 
         PlayerLoop.Run(0.04f);
         Assert.True(movie.isPlaying);
+        Assert.False(staticMovie.isPlaying);
         Assert.True(light.enabled);
         Assert.Equal(0, ui.transform.localScale.x);
         Assert.False(opening.LRNLogo.activeSelf);
         PlayerLoop.Run(4.1f);
         Assert.True(opening.staticPlane.activeSelf);
+        Assert.True(staticMovie.isPlaying);
         Assert.False(opening.originalTVScreen.activeSelf);
 
         Assert.True(PlayerLoop.RunUntil(() => openingCamMovement.canBeginGame, 20));
-        Assert.Same(movie, noise.movie);
+        Assert.Same(staticMovie, noise.movie);
         Assert.False(opening.staticPlane.activeSelf);
         Assert.True(opening.polarBearRender.activeSelf);
         Assert.True(opening.LRNLogo.activeSelf);
@@ -121,7 +124,7 @@ public class TitleTests {
     }
 
     [Fact]
-    public void RemoteRisesSwapsInTheNewscastAndLowersAgain() {
+    public void RemoteRisesSwapsInTheNewscastLowersAgainAndFadesIntoTheNextScene() {
         Build.Fresh();
         TVRemoteMovements remote = Build.Add<TVRemoteMovements>("TV Remote");
         remote.newscastPlane = Build.Object("Newscast Plane");
@@ -130,7 +133,10 @@ public class TitleTests {
         remote.normalScreen = Build.Object("Normal Screen");
         remote.blackout = Build.Object("Black Out");
         blackFade black = remote.blackout.AddComponent<blackFade>();
-        black.enabled = false;
+        black.thisRectangle = remote.blackout.AddComponent<Image>();
+        black.newscastPlane = remote.newscastPlane;
+        remote.newscastPlane.AddComponent<newscastPlane>().enabled = false;
+        levelController.thisLevel = 2;
         titleCard card = Build.Add<titleCard>("Title Card");
         card.thisRectangle = card.gameObject.AddComponent<Image>();
         PlayerLoop.Step();
@@ -139,14 +145,20 @@ public class TitleTests {
         Assert.Equal(remote.lowerPosition, remote.transform.position);
         Assert.Equal(0, card.thisRectangle.color.a);
 
+        PlayerLoop.Run(6);
+        Assert.Equal(0, black.tempColor.a);
+
         remote.moveUpandDown = true;
         card.fadeIn = true;
         Assert.True(PlayerLoop.RunUntil(() => remote.moveUpandDownPart2, 5));
         Assert.True(remote.newscastPlane.activeSelf);
         Assert.False(remote.gamePlane.activeSelf || remote.normalScreen.activeSelf);
         Assert.True(black.levelFadeOut);
+        Assert.True(black.tempColor.a < 0.5f);
         Assert.True(PlayerLoop.RunUntil(() => !remote.moveUpandDownPart2, 5));
         Assert.Equal(remote.lowerPosition, remote.transform.position);
         Assert.True(card.thisRectangle.color.a > 0.5f);
+        Assert.True(PlayerLoop.RunUntil(() => SceneManager.GetActiveScene().name == "Level3", 4));
+        Assert.True(black.tempColor.a >= 1);
     }
 }
