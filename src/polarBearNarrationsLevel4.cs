@@ -84,16 +84,16 @@ public class polarBearNarrationsLevel4 : MonoBehaviour {
 				}
 				
 				// The cub clip plays while parentAreaNumber is 1 or more and angryParent is set.
-				// Leaving the area, at 0 or less, plays the leave line instead.
+				// Leaving the area, at 0 or less, plays the leave line or the injury line instead.
 				if (eatCubbool && bear.GetComponent<polarBear>().parentAreaNumber >= 1 && bear.GetComponent<polarBear>().angryParent)
 				{
 					audioSource.PlayOneShot(eatCub);
 					eatCubbool = false;
 				}
 				
-				// The leave line also retires the cub clip and the injury clip, so the cub
-				// sequence ends there.
-				if (leaveChildlessTerritorybool && bear.GetComponent<polarBear>().parentAreaNumber <= 0 && bear.GetComponent<polarBear>().angryParent)
+				// Leaving unhurt, the leave line also retires the cub clip and the injury clip, so
+				// the cub sequence ends there.
+				if (leaveChildlessTerritorybool && bear.GetComponent<polarBear>().parentAreaNumber <= 0 && bear.GetComponent<polarBear>().angryParent && !hitBoxScript.attackedByBear)
 				{
 					audioSource.PlayOneShot(leaveChildlessTerritory);
 					eatCubbool = false;
@@ -101,8 +101,8 @@ public class polarBearNarrationsLevel4 : MonoBehaviour {
 					parentinjurybool = false;
 				}
 				
-				// The injury line and the leave line each cancel the other, so only one of them
-				// plays.
+				// Leaving after a parent has hurt the bear plays the injury line instead. The
+				// injury line and the leave line each cancel the other, so only one of them plays.
 				if (parentinjurybool && bear.GetComponent<polarBear>().parentAreaNumber <= 0 && hitBoxScript.attackedByBear)
 				{
 					audioSource.PlayOneShot(parentinjury);

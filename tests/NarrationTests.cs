@@ -58,15 +58,22 @@ public class NarrationTests {
 
     [Fact]
     public void Level4() {
-        AudioSource voice = Narrated<polarBearNarrationsLevel4>(4);
-        GameObject area = Build.Object("Parent Area", "parentArea");
-        Then(() => Build.Trigger(bear, "OnTriggerStay2D", Build.Object("Rotting Seal", "rot")));
-        Then(() => {
-            Build.Trigger(bear, "OnTriggerEnter2D", area);
-            bear.angryParent = true;
-        });
-        Then(() => Build.Trigger(bear, "OnTriggerExit2D", area));
-        Assert.Equal(new[] { "welcome", "rottingSeal", "eatCub", "leaveChildlessTerritory" }, Build.Played(voice));
+        foreach (bool hurt in new[] { false, true }) {
+            AudioSource voice = Narrated<polarBearNarrationsLevel4>(4);
+            GameObject area = Build.Object("Parent Area", "parentArea");
+            Then(() => Build.Trigger(bear, "OnTriggerStay2D", Build.Object("Rotting Seal", "rot")));
+            Then(() => {
+                Build.Trigger(bear, "OnTriggerEnter2D", area);
+                bear.angryParent = true;
+            });
+            if (hurt) {
+                parentPolarBear parent = Build.Parent(bear);
+                parent.enabled = parent.idle = false;
+                Then(() => Build.Trigger(bear.hitBox.GetComponent<hitBoxScript>(), "OnTriggerEnter2D", parent.gameObject));
+            }
+            Then(() => Build.Trigger(bear, "OnTriggerExit2D", area));
+            Assert.Equal(new[] { "welcome", "rottingSeal", "eatCub", hurt ? "parentinjury" : "leaveChildlessTerritory" }, Build.Played(voice));
+        }
     }
 
     [Fact]
