@@ -142,9 +142,11 @@ public class wolfBehaviour : MonoBehaviour
                 {
                     transform.localScale -= new Vector3(.08f, .08f, 0);
                 }
-                // Leaving the territory ends any shake or lunge in progress.
+                // Leaving the territory ends any shake or lunge in progress, and the next cycle
+                // starts with its shake.
                 charging = false;
                 lunging = false;
+                startShaking = true;
             }
             if (!idle && runTowards)
             {

@@ -42,6 +42,17 @@ public class EnemyTests {
         Build.Trigger(territory, "OnTriggerExit2D", bear.gameObject);
         Assert.True(PlayerLoop.RunUntil(() => wolf.transform.position == wolf.originalPosition, 10));
         Assert.True(wolf.idle && !wolf.lunging && !wolf.charging);
+
+        // Back 1.1 s after the idle wolf last turned, the bear meets a new cycle, shake first.
+        float turned = wolf.recordTime;
+        Assert.True(PlayerLoop.RunUntil(() => wolf.recordTime != turned, 5));
+        PlayerLoop.Run(1.1f);
+        bear.transform.position = new Vector3(7, 2, 0);
+        Build.Trigger(territory, "OnTriggerEnter2D", bear.gameObject);
+        PlayerLoop.Run(0.04f);
+        Assert.True(wolf.charging && !wolf.lunging);
+        Assert.True(PlayerLoop.RunUntil(() => wolf.lunging, 1.1f));
+        Assert.Equal(bear.transform.position, wolf.polarBearPreviousPosition);
     }
 
     [Fact]
