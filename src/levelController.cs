@@ -16,6 +16,7 @@ public class levelController : MonoBehaviour {
     public bool canSaveOil;
     public GameObject bear;
     public GameObject hitBox;
+    public bool resetPressed;
 
 
     void Awake() { 
@@ -60,6 +61,13 @@ public class levelController : MonoBehaviour {
             GameSave.gameSave.Save();
         }
     }
+    // A key press is caught in Update, which every rendered frame runs, for the next fixed step; a
+    // frame may hold no fixed step.
+    void Update() {
+        if(Input.GetKeyDown(KeyCode.R)) {
+            resetPressed = true;
+        }
+    }
     void FixedUpdate() {
         if(bear == null) {
             bear = GameObject.Find("PolarBearBody");
@@ -68,7 +76,8 @@ public class levelController : MonoBehaviour {
             hitBox = GameObject.Find("DamageHitbox");
         }
         // The R key wipes progress to level 1 and saves it.
-        if(Input.GetKeyDown(KeyCode.R)) {
+        if(resetPressed) {
+            resetPressed = false;
             GameSave.gameSave.swamMuch = false;
             GameSave.gameSave.diedToWolves = false;
             GameSave.gameSave.ateBabies = false;

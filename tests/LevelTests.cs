@@ -16,8 +16,9 @@ public class LevelTests {
         PlayerLoop.Step();
         Assert.True(Build.OnDisk().swamMuch);
 
+        // Pressed in a rendered frame in which no fixed step falls.
         Input.Press(KeyCode.R);
-        PlayerLoop.Step();
+        PlayerLoop.Step(false);
         PlayerLoop.Step();
         GameSave wiped = Build.OnDisk();
         Assert.Equal(1, wiped.currentLevel);
