@@ -54,9 +54,13 @@ public class GameSave : MonoBehaviour {
             bf.Binder = new PlayerDataBinder ();
             FileStream file = File.Open (Application.persistentDataPath + "/playerSaveData.dat", FileMode.Open);
             // The binder rejects every type except playerData, so a file naming any other type
-            // throws here instead of being read.
-            playerData data = (playerData)bf.Deserialize(file);
-            file.Close ();
+            // throws here instead of being read; the file is closed either way.
+            playerData data;
+            try {
+                data = (playerData)bf.Deserialize(file);
+            } finally {
+                file.Close ();
+            }
 
             swamMuch = data.swamMuch;
             diedToWolves = data.diedToWolves;

@@ -75,7 +75,7 @@ public class polarBearNarrationsLevel1 : MonoBehaviour
                     welcomebool = false;
 
                 }
-                if (firstsealbool == true && bear.GetComponent<polarBear>().belly == 1)
+                if (firstsealbool == true && bear.GetComponent<polarBear>().belly >= 1)
                 {
                     audioSource.PlayOneShot(firstSeal);
                     firstsealbool = false;

@@ -80,7 +80,7 @@ public class polarBearNarrationsLevel2 : MonoBehaviour {
 					welcomebool = false;
 				}
 				
-				if (firstsealbool && bear.GetComponent<polarBear>().belly == 1)
+				if (firstsealbool && bear.GetComponent<polarBear>().belly >= 1)
 				{
 					audioSource.PlayOneShot(firstseal);
 					firstsealbool = false;
