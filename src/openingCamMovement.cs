@@ -67,17 +67,15 @@ public class openingCamMovement : MonoBehaviour {
 			originalTVScreen.SetActive(false);
 		}
 		if(sideWaysMovement == true && recordTime + 3 < Time.time){
-			Vector3 s = transform.position;
 			// Left of x = -1220 the camera moves at full speed; from there on each step lowers
 			// movementSpeed by 0.0175, easing into the screen.
-			if(s.x < -1220f){
+			if(transform.position.x < -1220f){
 				transform.position = 
 					Vector3.MoveTowards(transform.position, inFrontOfTVPosition, movementSpeed);
 			}
 		}
 		if(sideWaysMovement == true){
-			Vector3 v = transform.position;
-			if(v.x >= -1220f){
+			if(transform.position.x >= -1220f){
 				transform.position = 
 					Vector3.MoveTowards(transform.position, inFrontOfTVPosition, movementSpeed);
 				// Keeps decreasing with no lower bound, so a long approach can turn the speed to
@@ -86,9 +84,8 @@ public class openingCamMovement : MonoBehaviour {
 			}
 		}
 		if(sideWaysMovement == true){
-			Vector3 d = transform.position;
 			// Arrival is judged on x alone; canBeginGame makes the reveal run once.
-			if(d.x >= inFrontOfTVPosition.x && canBeginGame == false){
+			if(transform.position.x >= inFrontOfTVPosition.x && canBeginGame == false){
 				sideWaysMovement = false;
 				staticPlane.SetActive(false);
 				polarBearRender.SetActive(true);
@@ -97,8 +94,7 @@ public class openingCamMovement : MonoBehaviour {
 			}
 		}
 		if(closeUpMovement == true){
-			Vector3 s = transform.position;
-			if(s.x < -1220f){
+			if(transform.position.x < -1220f){
 				transform.position = 
 					Vector3.MoveTowards(transform.position, inFrontOfTVPosition, movementSpeed);
 			}
@@ -108,8 +104,7 @@ public class openingCamMovement : MonoBehaviour {
 			staticPlane.SetActive(true);
 		}
 		if(closeUpMovement == true){
-			Vector3 v = transform.position;
-			if(v.x >= -1220f){
+			if(transform.position.x >= -1220f){
 				transform.position = 
 					Vector3.MoveTowards(transform.position, inFrontOfTVPosition, movementSpeed);
 				// Close-up approach slows more gently, 0.005 per step.

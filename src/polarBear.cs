@@ -310,9 +310,7 @@ public class polarBear : MonoBehaviour
         // Oil darkens the color field; its red part doubles as the oil level read by other scripts
         // and as the death check when it hits 0.
         spriteRenderer.color = color;
-        Color color1;
-        color1 = spriteRenderer.color;
-        polarOilLevel = color1.r;
+        polarOilLevel = spriteRenderer.color.r;
 
         // Freezes the animation in every stopped state.
         if (freeze == true || canBlackOut == true || inFrontOfHouse == true)

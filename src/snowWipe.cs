@@ -26,9 +26,8 @@ public class snowWipe : MonoBehaviour
     }
 
     void FixedUpdate() {
-        Vector3 gameObjectPosition = transform.localPosition;
         // The 1 unit per step slide stops once y reaches -150.
-        if (gameObjectPosition.y > -150)
+        if (transform.localPosition.y > -150)
         {
             transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(transform.localPosition.x, transform.localPosition.y - 1f, transform.localPosition.z), 1f);
         }

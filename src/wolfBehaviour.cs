@@ -71,43 +71,35 @@ public class wolfBehaviour : MonoBehaviour
                 {
                     if (idleFacingDirection == 0)
                     {
-                        Vector3 targetVector = new Vector3(0, 0, 0);
-                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(targetVector), rotationSpeed);
+                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(new Vector3(0, 0, 0)), rotationSpeed);
                     }
                     if (idleFacingDirection == 1)
                     {
-                        Vector3 targetVector = new Vector3(0, 0, 45);
-                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(targetVector), rotationSpeed);
+                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(new Vector3(0, 0, 45)), rotationSpeed);
                     }
                     if (idleFacingDirection == 2)
                     {
-                        Vector3 targetVector = new Vector3(0, 0, -45);
-                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(targetVector), rotationSpeed);
+                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(new Vector3(0, 0, -45)), rotationSpeed);
                     }
                     if (idleFacingDirection == 3)
                     {
-                        Vector3 targetVector = new Vector3(0, 0, 180);
-                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(targetVector), rotationSpeed);
+                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(new Vector3(0, 0, 180)), rotationSpeed);
                     }
                     if (idleFacingDirection == 4)
                     {
-                        Vector3 targetVector = new Vector3(0, 0, 135);
-                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(targetVector), rotationSpeed);
+                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(new Vector3(0, 0, 135)), rotationSpeed);
                     }
                     if (idleFacingDirection == 5)
                     {
-                        Vector3 targetVector = new Vector3(0, 0, -135);
-                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(targetVector), rotationSpeed);
+                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(new Vector3(0, 0, -135)), rotationSpeed);
                     }
                     if (idleFacingDirection == 6)
                     {
-                        Vector3 targetVector = new Vector3(0, 0, 90);
-                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(targetVector), rotationSpeed);
+                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(new Vector3(0, 0, 90)), rotationSpeed);
                     }
                     if (idleFacingDirection == 7)
                     {
-                        Vector3 targetVector = new Vector3(0, 0, -90);
-                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(targetVector), rotationSpeed);
+                        transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(new Vector3(0, 0, -90)), rotationSpeed);
                     }
                 }
 
