@@ -19,14 +19,13 @@ public class TVRemoteMovements : MonoBehaviour {
         moveToOriginalPosition = false;
         moveUpandDown = false;
         moveUpandDownPart2 = false;
-        // The lower position is the same point that moveToOriginalPosition snaps to.
         upperPosition = new Vector3(-.7f, 157, -127);
         lowerPosition = new Vector3(-.7f, 139, -127);
     }
 
     void FixedUpdate() {
         if(moveToOriginalPosition) {
-            transform.position = new Vector3(-.7f, 139, -127);
+            transform.position = lowerPosition;
             moveToOriginalPosition = false;
         }
         if(moveUpandDown) {

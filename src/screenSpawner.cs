@@ -28,7 +28,7 @@ public class screenSpawner : MonoBehaviour
             spawnLevel = true;
             rewind = false;
         }
-        if(timesRestarted > 0 && spawnLevel == true && spawnLevel)
+        if(timesRestarted > 0 && spawnLevel)
         {
             // The level is always placed at this fixed world position with no rotation.
             Instantiate(polarBearLevel, new Vector3(730, 460, -2399), Quaternion.Euler(0, 0, 0));
