@@ -10,7 +10,7 @@ public class polarBearNarrationsLevel3 : MonoBehaviour {
 	public AudioClip welcome;
 	public bool welcomebool;
 	public AudioClip noticewolf;
-	public bool noticecwolfbool;
+	public bool noticewolfbool;
 	public AudioClip wolfterritory;
 	public bool wolfterritorybool;
 	public AudioClip wolfgoback;
@@ -47,7 +47,7 @@ public class polarBearNarrationsLevel3 : MonoBehaviour {
 	void Start () {
 		bear = this.gameObject;
 		welcomebool = true;
-		noticecwolfbool = true;
+		noticewolfbool = true;
 		wolfterritorybool = true;
 		wolfgobackbool = true;
 		damagedtwobool = true;
@@ -213,10 +213,10 @@ public class polarBearNarrationsLevel3 : MonoBehaviour {
 		if (openingCamMovement.canBeginGame && !audioSource.isPlaying)
 		{
 			// Tags are compared by string, so the names must match the scene's tags exactly.
-			if (!bear.GetComponent<polarBear>().freeze && !bear.GetComponent<polarBear>().canBlackOut && col.gameObject.tag == "wolfNearby" && noticecwolfbool && !inWolfTerritory)
+			if (!bear.GetComponent<polarBear>().freeze && !bear.GetComponent<polarBear>().canBlackOut && col.gameObject.tag == "wolfNearby" && noticewolfbool && !inWolfTerritory)
 			{
 				audioSource.PlayOneShot(noticewolf);
-				noticecwolfbool = false;
+				noticewolfbool = false;
 			}
 		}
 	}
